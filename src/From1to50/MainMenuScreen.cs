@@ -1,6 +1,5 @@
 #region Using Statements
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 #endregion
 
 namespace From1to50

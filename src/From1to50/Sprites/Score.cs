@@ -6,9 +6,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Devices.Sensors;
 using System.Windows;
-using Microsoft.Advertising.Mobile.Xna;
 
 
 
