@@ -46,7 +46,7 @@ namespace From1to50
 
         public override void Draw(GameTime gameTime)
         {
-            foreach (GameScreen screen in screens.ToArray())
+            foreach (GameScreen screen in screens)
                 if (screen.ScreenState != ScreenState.Hidden)
                     screen.Draw(gameTime);
         }
