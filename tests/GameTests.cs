@@ -116,6 +116,7 @@ namespace From1to50.Tests
             GameplayScreen gameplay = Play();
             Step(175);
             Assert.Equal(new[] { 1 }, Boxes(gameplay).Where(b => b.Hint).Select(b => b.Num));
+            Assert.InRange(Field<float>(gameplay, "HintTime") - Field<Score>(gameplay, "score").time, 0f, 0.02f);
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace From1to50.Sprites
 
 
         public float time = 0.0f;
+        float elapsed = 0.0f;
         public override void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.DrawString(Font, Text, Position, Color.Red,0.0f,new Vector2(0, 0),1.0f,SpriteEffects.None,1.0f);
@@ -36,8 +37,8 @@ namespace From1to50.Sprites
 
         public override void Update(GameTime gameTime)
         {
-            time += (float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000f;
-            time = (int)(time * 100) / 100f;
+            elapsed += (float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000f;
+            time = (int)(elapsed * 100) / 100f;
         }
     }
 }
