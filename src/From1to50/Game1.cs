@@ -22,7 +22,7 @@ namespace From1to50
 
         protected override void LoadContent()
         {
-            Music.Music.LoadConcent(Content);
+            Music.Music.LoadContent(Content);
             screenManager.AddScreen(new BackgroundScreen(), null);
             screenManager.AddScreen(new MainMenuScreen(), null);
         }

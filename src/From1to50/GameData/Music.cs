@@ -21,7 +21,7 @@ namespace From1to50.Music
             "Music\\x"
         };
 
-        public static void LoadConcent(ContentManager content)
+        public static void LoadContent(ContentManager content)
         {
             for (int i = 0; i < fileName.Length; i++)
             {
