@@ -4,12 +4,11 @@ using Microsoft.Xna.Framework.Input.Touch;
 
 namespace From1to50
 {
-    // The keyboard, game pads and touches of this and the last update.
+    // The game pads and touches of this and the last update.
     class InputState
     {
         public const int MaxInputs = 4;
 
-        public readonly KeyboardState[] CurrentKeyboardStates = new KeyboardState[MaxInputs];
         public readonly GamePadState[] CurrentGamePadStates = new GamePadState[MaxInputs];
         public readonly GamePadState[] LastGamePadStates = new GamePadState[MaxInputs];
         public TouchCollection TouchState;
@@ -19,7 +18,6 @@ namespace From1to50
             for (int i = 0; i < MaxInputs; i++)
             {
                 LastGamePadStates[i] = CurrentGamePadStates[i];
-                CurrentKeyboardStates[i] = Keyboard.GetState();
                 CurrentGamePadStates[i] = PhoneInput.GetGamePadState((PlayerIndex)i);
             }
             TouchState = PhoneInput.GetTouches();
