@@ -62,7 +62,7 @@ namespace From1to50
         }
 
 
-        List<int> intTmp=new List<int>();
+        List<int> numbersLeft=new List<int>();
         private void InitGame()
         {             
             next = new Next();
@@ -70,17 +70,17 @@ namespace From1to50
 
             for (int i = 0; i <  25; i++)
             {
-                intTmp.Add(1+i);  
+                numbersLeft.Add(1+i);  
             }          
-            for (int i = 0; intTmp.Count !=0; i++)
+            for (int i = 0; numbersLeft.Count !=0; i++)
             {
-                int x = random.Next(0, intTmp.Count);               
-                boxes.Add(new Box(intTmp[x], i));
-                intTmp.RemoveAt(x);
+                int x = random.Next(0, numbersLeft.Count);               
+                boxes.Add(new Box(numbersLeft[x], i));
+                numbersLeft.RemoveAt(x);
             }
             for (int i = 0; i < 25; i++)
             {
-                intTmp.Add(26 + i);
+                numbersLeft.Add(26 + i);
             }
         }
 
@@ -142,11 +142,11 @@ namespace From1to50
                     }                    
                     if (!boxes[i].IsLive)
                     {
-                        if (intTmp.Count > 0)
+                        if (numbersLeft.Count > 0)
                         {
-                            int x = random.Next(0, intTmp.Count);
-                            boxes.Add(new Box(intTmp[x], boxes[i].Index));
-                            intTmp.RemoveAt(x);
+                            int x = random.Next(0, numbersLeft.Count);
+                            boxes.Add(new Box(numbersLeft[x], boxes[i].Index));
+                            numbersLeft.RemoveAt(x);
                         }
                         next_num++;
                         next.SetNext(next_num);
